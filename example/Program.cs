@@ -27,8 +27,8 @@ public static class Program
 	// (4 bytes a pixel) and hands its handle to the binding.
 	public static MlImage Build (int width, int height, int rotation, int imageFormat)
 	{
-		var byteBuffer = JNIEnv.FindClass ("java/nio/ByteBuffer");
-		var buffer = JNIEnv.CallStaticObjectMethod (byteBuffer, JNIEnv.GetStaticMethodID (byteBuffer, "allocate", "(I)Ljava/nio/ByteBuffer;"), new JValue (width * height * 4));
+		var byteBufferClass = JNIEnv.FindClass ("java/nio/ByteBuffer");
+		var buffer = JNIEnv.CallStaticObjectMethod (byteBufferClass, JNIEnv.GetStaticMethodID (byteBufferClass, "allocate", "(I)Ljava/nio/ByteBuffer;"), new JValue (width * height * 4));
 		var builderClass = JNIEnv.FindClass ("com/google/android/odml/image/ByteBufferMlImageBuilder");
 		var builder = JNIEnv.NewObject (builderClass, JNIEnv.GetMethodID (builderClass, "<init>", "(Ljava/nio/ByteBuffer;III)V"),
 			new JValue (buffer), new JValue (width), new JValue (height), new JValue (imageFormat));

@@ -64,8 +64,8 @@ namespace Android.Runtime
 		{
 			if (items == null)
 				return IntPtr.Zero;
-			var arrayList = JNIEnv.FindClass ("java/util/ArrayList");
-			var peer = new Java.Lang.Object (JNIEnv.NewObject (arrayList, JNIEnv.GetMethodID (arrayList, "<init>", "()V")), JniHandleOwnership.TransferLocalRef);
+			var arrayListClass = JNIEnv.FindClass ("java/util/ArrayList");
+			var peer = new Java.Lang.Object (JNIEnv.NewObject (arrayListClass, JNIEnv.GetMethodID (arrayListClass, "<init>", "()V")), JniHandleOwnership.TransferLocalRef);
 			var args = stackalloc JValue [2];
 			for (int i = 0; i < items.Count; i++) {
 				(args [0], args [1]) = (new JValue (i), new JValue (items [i].Handle));
@@ -168,9 +168,9 @@ namespace Android.Runtime
 		}
 
 		// Returns a global reference, as in .NET for Android.
-		public static IntPtr FindClass (string classname)
+		public static IntPtr FindClass (string className)
 		{
-			fixed (byte* name = Utf8 (classname)) {
+			fixed (byte* name = Utf8 (className)) {
 				var type = ((delegate* unmanaged<IntPtr, byte*, IntPtr>) Function (6)) (Env, name);
 				Check ();
 				var global = NewGlobalRef (type);
@@ -179,25 +179,25 @@ namespace Android.Runtime
 			}
 		}
 
-		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => MethodID (33, kls, name, signature);
+		public static IntPtr GetMethodID (IntPtr jclass, string name, string signature) => MethodID (33, jclass, name, signature);
 
-		public static IntPtr GetStaticMethodID (IntPtr jclass, string name, string sig) => MethodID (113, jclass, name, sig);
+		public static IntPtr GetStaticMethodID (IntPtr jclass, string name, string signature) => MethodID (113, jclass, name, signature);
 
-		public static IntPtr NewObject (IntPtr jclass, IntPtr jmethod, params JValue [] parms)
+		public static IntPtr NewObject (IntPtr jclass, IntPtr jmethod, params JValue [] parameters)
 		{
-			fixed (JValue* args = parms)
+			fixed (JValue* args = parameters)
 				return Call (30, jclass, jmethod, args);
 		}
 
-		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms)
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parameters)
 		{
-			fixed (JValue* args = parms)
+			fixed (JValue* args = parameters)
 				return Call (36, jobject, jmethod, args);
 		}
 
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms)
+		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parameters)
 		{
-			fixed (JValue* args = parms)
+			fixed (JValue* args = parameters)
 				return Call (116, jclass, jmethod, args);
 		}
 
